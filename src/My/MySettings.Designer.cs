@@ -40,4 +40,19 @@ namespace MinimalHTML.My
             }
         }
     }
+
+    [global::Microsoft.VisualBasic.HideModuleName()]
+    [global::System.Diagnostics.DebuggerNonUserCode()]
+    [global::System.Runtime.CompilerServices.CompilerGenerated()]
+    internal static class MySettingsProperty
+    {
+        [global::System.ComponentModel.Design.HelpKeywordAttribute("My.Settings")]
+        internal static global::MinimalHTML.My.MySettings Settings
+        {
+            get
+            {
+                return global::MinimalHTML.My.MySettings.Default;
+            }
+        }
+    }
 }
