@@ -352,8 +352,6 @@ namespace MinimalHTML
                 }
                 else
                 {
-                    IDbegins = "";
-                    IDends = "";
                     pos = 0;
                     // This is reset before each search, so an empty result means nothing was
                     // found. An empty section between the tags also counts as not found, and
@@ -363,56 +361,60 @@ namespace MinimalHTML
                     {
                         text = My.MyProject.Computer.FileSystem.ReadAllText(o);
                         // InStr is 1-based and returns 0 when the marker is missing. The marker is
-                        // Keyword plus the ID, for example "MHI_7". Every file in pageDir is
-                        // checked, but not its subfolders. If several files match, the last one
-                        // read wins, because IDfile, foreText and afterText are overwritten each
-                        // time.
-                        posKeyWord = Strings.InStr(text, Conversions.ToString(Operators.AddObject(Keyword, txtID)), CompareMethod.Binary);
+                        // Keyword plus the ID and its '_', for example "MHI_7_", so ID 7 does not
+                        // match "MHI_70_". Every file in pageDir is checked, but not its
+                        // subfolders. If several files match, the last one read wins, because
+                        // IDfile, foreText and afterText are overwritten each time.
+                        posKeyWord = Strings.InStr(text, Conversions.ToString(Operators.AddObject(Operators.AddObject(Keyword, txtID), "_")), CompareMethod.Binary);
                         if (posKeyWord != 0)
                         {
-                            IDfile = o;
+                            IDbegins = "";
+                            IDends = "";
                             // This 1-based position, used as a 0-based index, points one character
                             // past the end of the marker, so the separator after the ID is
                             // skipped. For example, in "MHI_7_<b>_</b>_" posKeyWord is 1 and pos
                             // is 1 + 4 + 1 = 6, which is '<'.
                             pos = checked(posKeyWord + Strings.Len(RuntimeHelpers.GetObjectValue(Keyword)) + Strings.Len(txtID));
-                            char ch = text[pos];
                             // This collects the start tag up to the next '_'. In the example it
-                            // reads "<b>" and stops at index 9. If no '_' follows, text[pos]
-                            // throws IndexOutOfRangeException.
-                            while (Operators.CompareString(Conversions.ToString(ch), "_", false) != 0)
+                            // reads "<b>" and stops at index 9. If no '_' follows, it stops at the
+                            // end of the text.
+                            while (pos < text.Length && Operators.CompareString(Conversions.ToString(text[pos]), "_", false) != 0)
                             {
-                                IDbegins += Conversions.ToString(ch);
+                                IDbegins += Conversions.ToString(text[pos]);
                                 pos = checked(pos + 1);
-                                ch = text[pos];
                             }
                             // This steps over the '_' and collects the end tag the same way. In
                             // the example it reads "</b>", and pos ends at 14 on the closing '_'.
                             pos = checked(pos + 1);
-                            ch = text[pos];
-                            while (Operators.CompareString(Conversions.ToString(ch), "_", false) != 0)
+                            while (pos < text.Length && Operators.CompareString(Conversions.ToString(text[pos]), "_", false) != 0)
                             {
-                                IDends += Conversions.ToString(ch);
+                                IDends += Conversions.ToString(text[pos]);
                                 pos = checked(pos + 1);
-                                ch = text[pos];
                             }
                             // The search starts at 1-based pos, which is 0-based 13, so it finds
                             // the first start tag after the marker. The result is the 0-based
                             // index of the first content character. If "<b>" first appears at
-                            // 1-based 20, num is 20 + 3 - 1 = 22. If the tag is not found, InStr
-                            // gives 0 and num is no longer a real position.
-                            int num = checked(Strings.InStr(pos, text, IDbegins, CompareMethod.Binary) + Strings.Len(IDbegins) - 1);
-                            // The search starts at 1-based num, just inside the start tag.
-                            // Subtracting 1 gives the 0-based start of the end tag. If the end tag
-                            // is missing, this is -1 and the Remove calls below throw.
-                            int IDendsPos = checked(Strings.InStr(num, text, IDends, CompareMethod.Binary) - 1);
-                            // The content is the text between the tags, excluding both tags.
-                            // foreText keeps everything up to and including the start tag.
-                            // afterText keeps everything from the end tag onward. Joining foreText
-                            // + IDContent + afterText gives back the original text.
-                            IDContent = text.Remove(IDendsPos).Remove(0, num);
-                            foreText = text.Remove(num);
-                            afterText = text.Remove(0, IDendsPos);
+                            // 1-based 20, num is 20 + 3 - 1 = 22. A file whose marker is cut
+                            // short, or with no start tag after it, is skipped.
+                            if (pos < text.Length && Strings.InStr(pos, text, IDbegins, CompareMethod.Binary) != 0)
+                            {
+                                int num = checked(Strings.InStr(pos, text, IDbegins, CompareMethod.Binary) + Strings.Len(IDbegins) - 1);
+                                // The search starts at 1-based num, just inside the start tag.
+                                // Subtracting 1 gives the 0-based start of the end tag. If the end
+                                // tag is missing, this is -1 and the file is skipped.
+                                int IDendsPos = checked(Strings.InStr(num, text, IDends, CompareMethod.Binary) - 1);
+                                if (IDendsPos >= num)
+                                {
+                                    IDfile = o;
+                                    // The content is the text between the tags, excluding both tags.
+                                    // foreText keeps everything up to and including the start tag.
+                                    // afterText keeps everything from the end tag onward. Joining
+                                    // foreText + IDContent + afterText gives back the original text.
+                                    IDContent = text.Remove(IDendsPos).Remove(0, num);
+                                    foreText = text.Remove(num);
+                                    afterText = text.Remove(0, IDendsPos);
+                                }
+                            }
                         }
                     }
                     if ((IDContent ?? "") != (""))

@@ -95,12 +95,29 @@ namespace MinimalHTML.Tests
         public void SearchShowsTheSectionAfterTheMarkerInTheFileThatHoldsIt()
         {
             File.WriteAllText(Path.Combine(dir, "a.html"), "<p><b>other</b></p>");
-            File.WriteAllText(Path.Combine(dir, "b.html"), "<b>before</b><!-- MHI_7_<b>_</b>_ --><p><b>wanted</b> <b>later</b></p>");
+            File.WriteAllText(Path.Combine(dir, "b.html"), "<b>before</b><!-- MHI_70_<i>_</i>_ --><i>70</i><!-- MHI_7_<b>_</b>_ --><p><b>wanted</b> <b>later</b></p>");
+            File.WriteAllText(Path.Combine(dir, "c.html"), "<p>MHI_2_<b></p>");
+            File.WriteAllText(Path.Combine(dir, "d.html"), "<!-- MHI_3_<u>_</u>_ --> no start tag");
+            File.WriteAllText(Path.Combine(dir, "e.html"), "<!-- MHI_4_<u>_</u>_ --><u>no end tag");
+            File.WriteAllText(Path.Combine(dir, "f.html"), "<!-- MHI_5_<b>_</b>_ --><b>f</b>");
+            File.WriteAllText(Path.Combine(dir, "g.html"), "<!-- MHI_5_<b>_</b>_ --><b>g</b>");
             WithForm1(dir, form =>
             {
                 form.TID.Text = "7";
                 form.Bsearch.PerformClick();
                 Assert.Equal("wanted", form.Loutput.Text);
+                // A marker cut short, or with no start or end tag after it, holds no section.
+                foreach (string id in new[] { "2", "3", "4" })
+                {
+                    form.TID.Text = id;
+                    form.Bsearch.PerformClick();
+                    Assert.Equal("No matching IDs found", form.Loutput.Text);
+                }
+                // Of two files that hold the marker, the last one read wins.
+                form.TID.Text = "5";
+                form.Bsearch.PerformClick();
+                string last = MyProject.Computer.FileSystem.GetFiles(dir).Last(f => File.ReadAllText(f).Contains("MHI_5_"));
+                Assert.Equal(Path.GetFileNameWithoutExtension(last), form.Loutput.Text);
             });
         }
 
