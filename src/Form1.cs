@@ -396,9 +396,10 @@ namespace MinimalHTML
                             // index of the first content character. If "<b>" first appears at
                             // 1-based 20, num is 20 + 3 - 1 = 22. A file whose marker is cut
                             // short, or with no start tag after it, is skipped.
-                            if (pos < text.Length && Strings.InStr(pos, text, IDbegins, CompareMethod.Binary) != 0)
+                            int IDbeginsPos = Strings.InStr(pos, text, IDbegins, CompareMethod.Binary);
+                            if (pos < text.Length && IDbeginsPos != 0)
                             {
-                                int num = checked(Strings.InStr(pos, text, IDbegins, CompareMethod.Binary) + Strings.Len(IDbegins) - 1);
+                                int num = checked(IDbeginsPos + Strings.Len(IDbegins) - 1);
                                 // The search starts at 1-based num, just inside the start tag.
                                 // Subtracting 1 gives the 0-based start of the end tag. If the end
                                 // tag is missing, this is -1 and the file is skipped.
