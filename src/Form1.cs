@@ -175,16 +175,16 @@ namespace MinimalHTML
             {
                 // The same handler is unhooked from the old button and hooked onto the new one, so
                 // replacing the control never leaves two Click subscriptions.
-                EventHandler value2 = new EventHandler(Bsearch_Click);
+                EventHandler handler = new EventHandler(Bsearch_Click);
                 if (_Bsearch is not null)
                 {
-                    _Bsearch.Click -= value2;
+                    _Bsearch.Click -= handler;
                 }
 
                 _Bsearch = value;
                 if (_Bsearch is not null)
                 {
-                    _Bsearch.Click += value2;
+                    _Bsearch.Click += handler;
                 }
             }
         }
@@ -199,16 +199,16 @@ namespace MinimalHTML
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = new EventHandler(Btransmit_Click);
+                EventHandler handler = new EventHandler(Btransmit_Click);
                 if (_Btransmit is not null)
                 {
-                    _Btransmit.Click -= value2;
+                    _Btransmit.Click -= handler;
                 }
 
                 _Btransmit = value;
                 if (_Btransmit is not null)
                 {
-                    _Btransmit.Click += value2;
+                    _Btransmit.Click += handler;
                 }
             }
         }
@@ -251,16 +251,16 @@ namespace MinimalHTML
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value2 = new EventHandler(Bdir_Click);
+                EventHandler handler = new EventHandler(Bdir_Click);
                 if (_Bdir is not null)
                 {
-                    _Bdir.Click -= value2;
+                    _Bdir.Click -= handler;
                 }
 
                 _Bdir = value;
                 if (_Bdir is not null)
                 {
-                    _Bdir.Click += value2;
+                    _Bdir.Click += handler;
                 }
             }
         }
