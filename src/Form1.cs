@@ -357,9 +357,9 @@ namespace MinimalHTML
                     // found. An empty section between the tags also counts as not found, and
                     // Transmit then refuses to write.
                     IDContent = "";
-                    foreach (var o in MyProject.Computer.FileSystem.GetFiles(pageDir))
+                    foreach (var file in MyProject.Computer.FileSystem.GetFiles(pageDir))
                     {
-                        text = My.MyProject.Computer.FileSystem.ReadAllText(o);
+                        text = My.MyProject.Computer.FileSystem.ReadAllText(file);
                         // InStr is 1-based and returns 0 when the marker is missing. The marker is
                         // Keyword plus the ID and its '_', for example "MHI_7_", so ID 7 does not
                         // match "MHI_70_". Every file in pageDir is checked, but not its
@@ -394,25 +394,25 @@ namespace MinimalHTML
                             // The search starts at 1-based pos, which is 0-based 13, so it finds
                             // the first start tag after the marker. The result is the 0-based
                             // index of the first content character. If "<b>" first appears at
-                            // 1-based 20, num is 20 + 3 - 1 = 22. A file whose marker is cut
+                            // 1-based 20, IDContentPos is 20 + 3 - 1 = 22. A file whose marker is cut
                             // short, or with no start tag after it, is skipped.
                             int IDbeginsPos = Strings.InStr(pos, text, IDbegins, CompareMethod.Binary);
                             if (pos < text.Length && IDbeginsPos != 0)
                             {
-                                int num = checked(IDbeginsPos + Strings.Len(IDbegins) - 1);
-                                // The search starts at 1-based num, just inside the start tag.
+                                int IDContentPos = checked(IDbeginsPos + Strings.Len(IDbegins) - 1);
+                                // The search starts at 1-based IDContentPos, just inside the start tag.
                                 // Subtracting 1 gives the 0-based start of the end tag. If the end
                                 // tag is missing, this is -1 and the file is skipped.
-                                int IDendsPos = checked(Strings.InStr(num, text, IDends, CompareMethod.Binary) - 1);
-                                if (IDendsPos >= num)
+                                int IDendsPos = checked(Strings.InStr(IDContentPos, text, IDends, CompareMethod.Binary) - 1);
+                                if (IDendsPos >= IDContentPos)
                                 {
-                                    IDfile = o;
+                                    IDfile = file;
                                     // The content is the text between the tags, excluding both tags.
                                     // foreText keeps everything up to and including the start tag.
                                     // afterText keeps everything from the end tag onward. Joining
                                     // foreText + IDContent + afterText gives back the original text.
-                                    IDContent = text.Remove(IDendsPos).Remove(0, num);
-                                    foreText = text.Remove(num);
+                                    IDContent = text.Remove(IDendsPos).Remove(0, IDContentPos);
+                                    foreText = text.Remove(IDContentPos);
                                     afterText = text.Remove(0, IDendsPos);
                                 }
                             }
