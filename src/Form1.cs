@@ -378,17 +378,17 @@ namespace MinimalHTML
                             // This collects the start tag up to the next '_'. In the example it
                             // reads "<b>" and stops at index 9. If no '_' follows, it stops at the
                             // end of the text.
-                            while (pos < text.Length && Operators.CompareString(Conversions.ToString(text[pos]), "_", false) != 0)
+                            while (pos < text.Length && text[pos] != '_')
                             {
-                                IDbegins += Conversions.ToString(text[pos]);
+                                IDbegins += text[pos];
                                 pos = checked(pos + 1);
                             }
                             // This steps over the '_' and collects the end tag the same way. In
                             // the example it reads "</b>", and pos ends at 14 on the closing '_'.
                             pos = checked(pos + 1);
-                            while (pos < text.Length && Operators.CompareString(Conversions.ToString(text[pos]), "_", false) != 0)
+                            while (pos < text.Length && text[pos] != '_')
                             {
-                                IDends += Conversions.ToString(text[pos]);
+                                IDends += text[pos];
                                 pos = checked(pos + 1);
                             }
                             // The search starts at 1-based pos, which is 0-based 13, so it finds
