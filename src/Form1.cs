@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
@@ -309,13 +308,11 @@ namespace MinimalHTML
 
         public Form1()
         {
-            // Keyword is typed as object, so it goes through the VisualBasic Operators and
-            // Conversions helpers when it is joined with the ID.
             Keyword = "MHI_";
             InitializeComponent();
         }
 
-        private object Keyword;
+        private string Keyword;
         private string pageDir;
         private string IDfile;
         private string IDContent;
@@ -365,7 +362,7 @@ namespace MinimalHTML
                         // match "MHI_70_". Every file in pageDir is checked, but not its
                         // subfolders. If several files match, the last one read wins, because
                         // IDfile, foreText and afterText are overwritten each time.
-                        posKeyWord = Strings.InStr(text, Conversions.ToString(Operators.AddObject(Operators.AddObject(Keyword, txtID), "_")), CompareMethod.Binary);
+                        posKeyWord = Strings.InStr(text, Keyword + txtID + "_", CompareMethod.Binary);
                         if (posKeyWord != 0)
                         {
                             IDbegins = "";
@@ -374,7 +371,7 @@ namespace MinimalHTML
                             // past the end of the marker, so the separator after the ID is
                             // skipped. For example, in "MHI_7_<b>_</b>_" posKeyWord is 1 and pos
                             // is 1 + 4 + 1 = 6, which is '<'.
-                            pos = checked(posKeyWord + Strings.Len(RuntimeHelpers.GetObjectValue(Keyword)) + Strings.Len(txtID));
+                            pos = checked(posKeyWord + Strings.Len(Keyword) + Strings.Len(txtID));
                             // This collects the start tag up to the next '_'. In the example it
                             // reads "<b>" and stops at index 9. If no '_' follows, it stops at the
                             // end of the text.
